@@ -1,0 +1,10 @@
+namespace Utility.Enums
+{
+    /// <summary>
+    /// Remote screen control quality.
+    /// </summary>
+    public enum ScreenQuality
+    {
+        MEDIUM
+    }
+}
