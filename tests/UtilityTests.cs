@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.IO.IsolatedStorage;
+using System.Runtime.Serialization;
 using Utility.Common;
 using Utility.Enums;
 using Utility.Model;
@@ -57,6 +58,8 @@ public class UtilityTests
 
         List<ProcessDetailsModel> loaded = ObjectXMLSerializer<List<ProcessDetailsModel>>.Load(path,
             ObjectXMLSerializer<List<ProcessDetailsModel>>.SerializedFormat.Binary);
+        Assert.Throws<SerializationException>(() => ObjectXMLSerializer<ProxySettingsModel>.Load(path,
+            ObjectXMLSerializer<ProxySettingsModel>.SerializedFormat.Binary));
         File.Delete(path);
 
         Assert.Equal(42, loaded[0].pid);

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.IsolatedStorage;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.Xml;
 using System.Xml.Serialization;
@@ -45,6 +48,7 @@ namespace Utility.Serializer
                 //Deserialize the object from the file and 
                 //assign the reference to the local variable.
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter writer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                writer.Binder = new ExpectedTypesBinder();
                 var loadObj = writer.Deserialize(fs) as T; 
                 loadedObj = loadObj;
             }
@@ -149,6 +153,53 @@ namespace Utility.Serializer
 
                 GetXmlSerializer(extraTypes).Serialize(writer, serializableObject, ns);
                 writer.Flush();
+            }
+        }
+
+        /// <summary>
+        /// Binds only T and the types its fields can hold, so a changed file cannot create other types
+        /// </summary>
+        private sealed class ExpectedTypesBinder : SerializationBinder
+        {
+            private readonly HashSet<Type> expectedTypes = new HashSet<Type>();
+
+            public ExpectedTypesBinder()
+            {
+                AddExpectedType(typeof(T));
+            }
+
+            private void AddExpectedType(Type type)
+            {
+                if (type.HasElementType)
+                {
+                    AddExpectedType(type.GetElementType());
+                    return;
+                }
+                if (!expectedTypes.Add(type))
+                {
+                    return;
+                }
+                foreach (Type argument in type.GetGenericArguments())
+                {
+                    AddExpectedType(argument);
+                }
+                for (Type declaringType = type; declaringType != null; declaringType = declaringType.BaseType)
+                {
+                    foreach (FieldInfo field in declaringType.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        AddExpectedType(field.FieldType);
+                    }
+                }
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !expectedTypes.Contains(type))
+                {
+                    throw new SerializationException("Unexpected type in binary data: " + typeName);
+                }
+                return type;
             }
         }
 
