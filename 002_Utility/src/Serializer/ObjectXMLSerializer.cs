@@ -4,6 +4,7 @@ using System.IO;
 using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Permissions;
 using System.Xml;
 using System.Xml.Serialization;
@@ -47,10 +48,9 @@ namespace Utility.Serializer
             {
                 //Deserialize the object from the file and 
                 //assign the reference to the local variable.
-                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter writer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                writer.Binder = new ExpectedTypesBinder();
-                var loadObj = writer.Deserialize(fs) as T; 
-                loadedObj = loadObj;
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new ExpectedTypesBinder();
+                loadedObj = formatter.Deserialize(fs) as T;
             }
             return loadedObj;
         }
@@ -59,8 +59,8 @@ namespace Utility.Serializer
         {
             using (FileStream fStream = GetFS(isolatedStorageDirectory, fileName))
             {
-                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter writer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                writer.Serialize(fStream, serializableObject);
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Serialize(fStream, serializableObject);
             }
         }
 
@@ -69,8 +69,7 @@ namespace Utility.Serializer
             T loadedObj = null;
             using (TextReader tr = GetTextReader(isolatedStorageDirectory, filename))
             {
-                var loadObj = GetXmlSerializer(extraTypes).Deserialize(tr) as T;
-                loadedObj = loadObj;
+                loadedObj = GetXmlSerializer(extraTypes).Deserialize(tr) as T;
             }
             return loadedObj;
         }
@@ -81,8 +80,7 @@ namespace Utility.Serializer
             using (TextReader tr = new StringReader(xmlData))
             using (XmlReader reader = XmlReader.Create(tr))
             {
-                var loadObj = GetXmlSerializer(extraTypes).Deserialize(reader) as T;
-                loadedObj = loadObj;
+                loadedObj = GetXmlSerializer(extraTypes).Deserialize(reader) as T;
             }
             return loadedObj;
         }
