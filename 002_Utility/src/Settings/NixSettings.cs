@@ -372,18 +372,18 @@ namespace Utility.Settings
             if (!NameType.HasValue)
             {
                 var machineName = Environment.MachineName;
-                var macAddress = Json.Deserialize<MacDetailsModel>(AssetTrackingInfo.GetMacAddresses());
-                string macAddr = string.Empty;
-                if (macAddress != null)
+                var macDetails = Json.Deserialize<MacDetailsModel>(AssetTrackingInfo.GetMacAddresses());
+                string macAddress = string.Empty;
+                if (macDetails != null)
                 {
-                    macAddr = macAddress.MacAddress;
+                    macAddress = macDetails.MacAddress;
                 }
 
                 if (String.Equals(DeviceName, machineName))
                 {
                     NameType = Enums.DeviceNameType.MachineName;
                 }
-                else if (String.Equals(DeviceName, macAddr))
+                else if (String.Equals(DeviceName, macAddress))
                 {
                     NameType = Enums.DeviceNameType.MacAddress;
                 }
