@@ -348,23 +348,22 @@ namespace Utility.Model
         {
             get
             {
-                double limitAmtInWords = 0;
-                long result = 0;
+                double limitAmount = 0;
                 if (!string.IsNullOrWhiteSpace(WarningLimit))
                 {
                     // Parsed with the current culture, unlike the invariant date format. Text that
                     // does not parse is passed on as 0.
-                    double.TryParse(WarningLimit, out limitAmtInWords);
+                    double.TryParse(WarningLimit, out limitAmount);
                     if (WarningLimitTypeProp == 2)
                     {
-                        return UtilityClass.ConvertToBytes(limitAmtInWords, DataUnit.MB);
+                        return UtilityClass.ConvertToBytes(limitAmount, DataUnit.MB);
                     }
                     else if (WarningLimitTypeProp == 3)
                     {
-                        return UtilityClass.ConvertToBytes(limitAmtInWords, DataUnit.GB);
+                        return UtilityClass.ConvertToBytes(limitAmount, DataUnit.GB);
                     }
                 }
-                return result;
+                return 0;
             }
         }
 
@@ -376,22 +375,21 @@ namespace Utility.Model
         {
             get
             {
-                double limitAmtInWords = 0;
-                long result = 0;
+                double limitAmount = 0;
                 if (!string.IsNullOrWhiteSpace(ThresholdLimit))
                 {
                     // Current-culture parse. Unparseable text is passed on as 0.
-                    double.TryParse(ThresholdLimit, out limitAmtInWords);
+                    double.TryParse(ThresholdLimit, out limitAmount);
                     if (ThresholdLimitTypeProp == 2)
                     {
-                        return UtilityClass.ConvertToBytes(limitAmtInWords, DataUnit.MB);
+                        return UtilityClass.ConvertToBytes(limitAmount, DataUnit.MB);
                     }
                     else if (ThresholdLimitTypeProp == 3)
                     {
-                        return UtilityClass.ConvertToBytes(limitAmtInWords, DataUnit.GB);
+                        return UtilityClass.ConvertToBytes(limitAmount, DataUnit.GB);
                     }
                 }
-                return result;
+                return 0;
             }
         }
     }
