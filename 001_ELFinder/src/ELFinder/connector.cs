@@ -20,8 +20,8 @@ namespace ELFinder
                 // Configuration must be set before the dispatcher is built, since commands read
                 // it.
                 Configuration.Configuration.Init(input, rootPath);//Init Configuration
-                CommandDispatcher commands = new CommandDispatcher(input);
-                result = JsonConvert.SerializeObject(commands.DispatchCommand());
+                CommandDispatcher dispatcher = new CommandDispatcher(input);
+                result = JsonConvert.SerializeObject(dispatcher.DispatchCommand());
             }
             catch (Exception ex)
             {
