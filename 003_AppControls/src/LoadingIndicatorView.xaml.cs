@@ -2,16 +2,15 @@ using System.Windows.Controls;
 
 namespace App.Controls {
 
-
     /// <summary>
     /// LoadingIndicatorView
     /// </summary>
     public sealed partial class LoadingIndicatorView : UserControl {
 
-                public LoadingIndicatorView()
-         {
+        public LoadingIndicatorView()
+        {
             // Loads the XAML; until then LoadingRing is null and nothing shows.
             InitializeComponent();
-         }
+        }
     }
 }
